@@ -42,7 +42,7 @@ public static class Example {
 		Make ("LeftWheel", typeof (LeftWheelRotation));
 		// Every stage's first checkpoint starts visible and hittable; CarCollision shows the rest.
 		for (int i = 0; i <= 60; i++) {
-			GameObject cp = Make ("CP" + i, typeof (BoxCollider), typeof (SpriteRenderer), typeof (CheckPointAnimate), typeof (PlayRingCollectSound));
+			GameObject cp = Make ("CP" + i, typeof (BoxCollider), typeof (SpriteRenderer), typeof (CheckPointAnimate), typeof (PlayRingCollectSound), typeof (AudioSource));
 			cp.tag = "CP";
 			cp.transform.position = new Vector3 (20 * i, 0, 100);
 			cp.GetComponent<BoxCollider> ().enabled = cp.GetComponent<SpriteRenderer> ().enabled = StageFirstCheckPoints.Contains (i);
@@ -54,6 +54,9 @@ public static class Example {
 		Wire ();
 		foreach (string effect in new[] { "GameComplete", "WheelSplash" })
 			Host.Find (effect).SetActive (false);
+		// A ring's Source is left unassigned: it takes the ring's own AudioSource in Start.
+		foreach (PlayRingCollectSound ring in Host.Behaviours ().OfType<PlayRingCollectSound> ())
+			ring.Source = null;
 	}
 
 	static GameObject Make (string name, params Type[] components) {

@@ -135,6 +135,7 @@ public class CarCollision : MonoBehaviour {
 		// "Terrain" trigger clears it.
 		if (col.gameObject.tag == "Water" && CheckinWater == 0) {
 			CheckWheelSplash = 1;
+			CheckinWater = 1;
 			GroundWheel.SetActive (false);
 			WaterWheel.SetActive (true);
 			WaterSplash.SetActive(true);
@@ -148,7 +149,6 @@ public class CarCollision : MonoBehaviour {
 			yield return new WaitForSeconds (1f);
 			WaterSplashOnScreen.SetActive(false);
 			Wipers.SetActive(false);
-			CheckinWater = 1;
 		}
 
 
@@ -243,6 +243,7 @@ public class CarCollision : MonoBehaviour {
 		}
 		if (col.gameObject.tag == "Terrain") {
 			CheckinWater = 0;
+			CheckWheelSplash = 0;
 			GroundWheel.SetActive (true);
 			WaterWheel.SetActive (false);
 		}

@@ -6,7 +6,7 @@ public class PlayRingCollectSound : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		Source.GetComponent<AudioSource>();
+		Source = GetComponent<AudioSource>();
 	
 	}
 	

@@ -223,6 +223,6 @@ public class StageTests : GameTest {
 		Assert.DoesNotContain ("Sound Played", Printed);
 
 		Run ("enter CP0");
-		Assert.Contains ("Source: sound played" + Environment.NewLine + "Sound Played", Printed);
+		Assert.Contains ("CP0: sound played" + Environment.NewLine + "Sound Played", Printed);
 	}
 }
